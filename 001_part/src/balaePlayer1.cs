@@ -1,0 +1,49 @@
+using System;
+using UnityEngine;
+using Object = UnityEngine.Object;
+using Random = UnityEngine.Random;
+
+/// <summary>
+/// Put this on a player missile. It reacts only to hits on objects tagged "pared" or "Enemy"; all
+/// other collisions are ignored.
+/// </summary>
+[Serializable]
+public class balaePlayer1 : MonoBehaviour
+{
+    public GameObject instancia;
+    public GameObject misil;
+    public AudioClip disparosound;
+
+    public virtual void OnCollisionEnter(Collision collision)
+    {
+        if ((collision.gameObject.tag == "pared"))
+        {
+            // The "boom" clip must exist on the misil object's Animation. StopAll cuts off any
+            // clip already playing.
+            this.misil.animation.Play("boom", PlayMode.StopAll);
+            // The effect is spawned at the missile's pose at the moment of impact.
+            Object.Instantiate((UnityEngine.Object)this.instancia, this.transform.position, this.transform.rotation);
+            this.transform.rigidbody.constraints = RigidbodyConstraints.FreezePositionY;
+            this.transform.rigidbody.constraints = RigidbodyConstraints.FreezePositionX;
+            this.transform.rigidbody.constraints = RigidbodyConstraints.FreezePositionZ;
+            // PlayClipAtPoint makes its own temporary source, so the sound keeps playing even if
+            // this object is later removed.
+            AudioSource.PlayClipAtPoint(this.disparosound, this.transform.position);
+        }
+        // Same steps as the wall branch. A collider tagged both ways cannot happen, so at most one
+        // branch runs.
+        if ((collision.gameObject.tag == "Enemy"))
+        {
+            this.misil.animation.Play("boom", PlayMode.StopAll);
+            Object.Instantiate((UnityEngine.Object)this.instancia, this.transform.position, this.transform.rotation);
+            this.transform.rigidbody.constraints = RigidbodyConstraints.FreezePositionY;
+            this.transform.rigidbody.constraints = RigidbodyConstraints.FreezePositionX;
+            this.transform.rigidbody.constraints = RigidbodyConstraints.FreezePositionZ;
+            AudioSource.PlayClipAtPoint(this.disparosound, this.transform.position);
+        }
+    }
+
+    public virtual void Main()
+    {
+    }
+}

@@ -1,0 +1,29 @@
+using System;
+using UnityEngine;
+using Object = UnityEngine.Object;
+using Random = UnityEngine.Random;
+
+/// <summary>
+/// Freezes this object's Animation while CODEC.codecbutton is true.
+/// </summary>
+[Serializable]
+public class paracodec : MonoBehaviour
+{
+    public virtual void Start()
+    {
+    }
+
+    public virtual void Update()
+    {
+        var variablepausa = true;
+        // Checked every frame, so animation resumes as soon as the flag clears.
+        if (CODEC.codecbutton == variablepausa)
+            this.animation.enabled = false;
+        else
+            this.animation.enabled = true;
+    }
+
+    public virtual void Main()
+    {
+    }
+}

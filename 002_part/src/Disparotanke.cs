@@ -1,0 +1,67 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class Disparotanke : MonoBehaviour
+{
+	public Rigidbody projectile;
+
+	public int speed = 20;
+
+	public GameObject enemy;
+
+	public GameObject enemypadre;
+
+	public GameObject enemyhijo;
+
+	public bool disparoact;
+
+	public AudioClip disparosound;
+
+	public float tiempodisparo = 1F;
+
+	public Disparotanke()
+	{
+	}
+
+	public virtual void OnTriggerStay(Collider other)
+	{
+		bool flag = true;
+		// Fires only while the player stays in the trigger during an alarm and is not down.
+		// disparoact keeps one shot pending at a time.
+		if (((UnityEngine.Component) other).tag == "Player" && contadorvidas.toques >> 0 != 0 && Alarma.halarma == flag && !CameraRelativeControl.stop && !disparoact) {
+			disparoact = true;
+			StartCoroutine(disparo());
+		}
+	}
+
+	public virtual System.Collections.IEnumerator disparo()
+	{
+		bool flag = true;
+		if (!CODEC.codecbutton && disparoact == flag) {
+			// At tiempodisparo 1 the cycle is about 2.5 s: wait, fire, halt the enemy 0.5 s, cool
+			// down. No shot if the player is down or punching.
+			yield return new WaitForSeconds(tiempodisparo);
+			if (!CameraRelativeControl.stop && !CameraRelativeControl.pegando) {
+				Rigidbody clone = null;
+				clone = (Rigidbody) UnityEngine.Object.Instantiate(projectile, enemy.transform.position, enemy.transform.rotation);
+				AudioSource.PlayClipAtPoint(disparosound, ((UnityEngine.Component) this).transform.position);
+				clone.velocity = enemy.transform.TransformDirection(Vector3.forward * (float) speed);
+				seguir Enemyscript = (seguir) enemypadre.GetComponent(typeof(seguir));
+				Enemyscript.stop = true;
+				enemyhijo.animation.Play("shoot", PlayMode.StopAll);
+				yield return new WaitForSeconds((float) 0.5F);
+				Enemyscript.stop = false;
+				yield return new WaitForSeconds(tiempodisparo);
+				disparoact = false;
+			}
+			else {
+				disparoact = false;
+			}
+		}
+	}
+
+	public virtual void Main()
+	{
+	}
+}
