@@ -30,12 +30,29 @@ public class CODEC : MonoBehaviour
 	[NonSerialized]
 	public static GameObject bla;
 
+	/// <summary>
+	/// The level's message, time and talking object, set in the editor and handed to the statics
+	/// when the level starts.
+	/// </summary>
+	public string escritonivel;
+
+	public float tiemponivel;
+
+	public GameObject blanivel;
+
 	public CODEC()
 	{
 	}
 
 	static CODEC()
 	{
+	}
+
+	public virtual void Start()
+	{
+		escrito = escritonivel;
+		tiempocodec = tiemponivel;
+		bla = blanivel;
 	}
 
 	public virtual void Update()
