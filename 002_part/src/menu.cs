@@ -37,6 +37,11 @@ public static int balaspistola;
 public static int balasmetralleta;
 public static int balasstinger;
 public static int ration;
+//MUNICION Y RATIONS DEL NIVEL, copiadas a los contadores al empezar
+public int balaspistolanivel;
+public int balasmetralletanivel;
+public int balasstingernivel;
+public int rationnivel;
 /// <summary>
 /// Doors open when this is at least their level, so 0 opens only level-0 doors.
 /// </summary>
@@ -62,6 +67,14 @@ public GameObject Playerjugador;
 	
 
 
+
+	void Start ()
+	{
+		balaspistola = balaspistolanivel;
+		balasmetralleta = balasmetralletanivel;
+		balasstinger = balasstingernivel;
+		ration = rationnivel;
+	}
 
 	void Update ()
 	{
