@@ -24,8 +24,8 @@ public class balaePlayer1 : MonoBehaviour
             // The effect is spawned at the missile's pose at the moment of impact.
             Object.Instantiate((UnityEngine.Object)this.instancia, this.transform.position, this.transform.rotation);
             this.transform.rigidbody.constraints = RigidbodyConstraints.FreezePositionY;
-            this.transform.rigidbody.constraints = RigidbodyConstraints.FreezePositionX;
-            this.transform.rigidbody.constraints = RigidbodyConstraints.FreezePositionZ;
+            this.transform.rigidbody.constraints |= RigidbodyConstraints.FreezePositionX;
+            this.transform.rigidbody.constraints |= RigidbodyConstraints.FreezePositionZ;
             // PlayClipAtPoint makes its own temporary source, so the sound keeps playing even if
             // this object is later removed.
             AudioSource.PlayClipAtPoint(this.disparosound, this.transform.position);
@@ -37,8 +37,8 @@ public class balaePlayer1 : MonoBehaviour
             this.misil.animation.Play("boom", PlayMode.StopAll);
             Object.Instantiate((UnityEngine.Object)this.instancia, this.transform.position, this.transform.rotation);
             this.transform.rigidbody.constraints = RigidbodyConstraints.FreezePositionY;
-            this.transform.rigidbody.constraints = RigidbodyConstraints.FreezePositionX;
-            this.transform.rigidbody.constraints = RigidbodyConstraints.FreezePositionZ;
+            this.transform.rigidbody.constraints |= RigidbodyConstraints.FreezePositionX;
+            this.transform.rigidbody.constraints |= RigidbodyConstraints.FreezePositionZ;
             AudioSource.PlayClipAtPoint(this.disparosound, this.transform.position);
         }
     }
