@@ -162,7 +162,7 @@ namespace UnityEngine
 		public Texture texture;
 	}
 
-	public enum PlayMode { StopSameLayer = 0, StopAll = 4 }
+	public enum PlayMode { StopAll = 4 }
 
 	public class Animation : Behaviour
 	{
@@ -193,7 +193,7 @@ namespace UnityEngine
 	}
 
 	[Flags]
-	public enum RigidbodyConstraints { None = 0, FreezePositionX = 2, FreezePositionY = 4, FreezePositionZ = 8 }
+	public enum RigidbodyConstraints { FreezePositionX = 2, FreezePositionY = 4, FreezePositionZ = 8 }
 
 	public class Rigidbody : Component
 	{

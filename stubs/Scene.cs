@@ -257,7 +257,7 @@ namespace UnityEngine
 		public static Vector3 gravity = new Vector3(0, -9.81F, 0);
 	}
 
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+	public enum TouchPhase { Began, Ended, Canceled }
 
 	public struct Touch
 	{
