@@ -14,7 +14,7 @@ public class Level
 	public static readonly Vector2 Codec = new Vector2(500, 40), Exit = new Vector2(60, 40), View = new Vector2(700, 180);
 
 	public readonly Scene scene = new Scene();
-	public readonly List<Joystick> pads = new List<Joystick>();
+	readonly List<Joystick> pads = new List<Joystick>();
 	public readonly Joystick move, rotate, punch, jump, shoot, moveFirst, rotateFirst;
 	public readonly GameObject controls, pivot, camera, cameraFirst, crosshair, player, model, backdrop;
 	public readonly GameObject codecScreen, talker, antenna, radar, spawnPoint, shooter, tankShooter, aimShoot, aimPunch;
@@ -23,8 +23,8 @@ public class Level
 	public readonly Alarma alarm;
 	public readonly seguir soldier, tank;
 	public readonly Transform[] ways = new Transform[4];
-	public readonly Rigidbody bullet, missile, culata, enemyBullet, enemyMissile;
-	public readonly GameObject effect;
+	public readonly Rigidbody missile, enemyBullet, enemyMissile;
+	readonly Rigidbody culata;
 
 	public Level()
 	{
@@ -47,9 +47,8 @@ public class Level
 		crosshair.AddComponent<GUITexture>();
 		Make("PlayerSpawn").transform.position = new Vector3(0, 0, -10);
 
-		effect = Make("Explosion");
+		GameObject effect = Make("Explosion");
 		effect.prefab = true;
-		bullet = Prefab("BalaPlayer", "balaPlayer");
 		missile = Prefab("Misil", "balaPlayer");
 		balaePlayer1 missileScript = missile.gameObject.AddComponent<balaePlayer1>();
 		missileScript.misil = Animated("MisilModelo", missile.gameObject);
@@ -80,7 +79,7 @@ public class Level
 		control.PunchJoystick = punch;
 		control.JumpJoystick = jump;
 		control.ShootJoystick = shoot;
-		control.projectile = bullet;
+		control.projectile = Prefab("BalaPlayer", "balaPlayer");
 		control.projectilemisil = missile;
 		// Update pushes down by gravity (9.81) on the ground too, so a jump needs more than that.
 		control.jumpSpeed = 16;
