@@ -121,6 +121,10 @@ public class GuardTests
 			seguir guard = tank ? l.tank : l.soldier;
 			string shot = tank ? "MisilEnemigo" : "BalaEnemigo";
 			Alarma.halarma = true;
+			l.Click(Level.Codec);
+			l.Stay(trigger, l.player, 0.1F);
+			l.Click(Level.Exit);
+			l.scene.Step();
 			l.Stay(trigger, l.player, 0.9F);
 			Assert.Empty(l.Copies(shot));
 			l.Stay(trigger, l.player, 0.2F);

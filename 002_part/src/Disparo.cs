@@ -59,6 +59,9 @@ public class Disparo : MonoBehaviour
 				disparoact = false;
 			}
 		}
+		else {
+			disparoact = false;
+		}
 	}
 
 	public virtual void Main()
