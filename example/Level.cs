@@ -81,8 +81,6 @@ public class Level
 		control.ShootJoystick = shoot;
 		control.projectile = Prefab("BalaPlayer", "balaPlayer");
 		control.projectilemisil = missile;
-		// Update pushes down by gravity (9.81) on the ground too, so a jump needs more than that.
-		control.jumpSpeed = 16;
 		control.disparosound = Clip("famas");
 		control.nodisparosound = Clip("sinbalas");
 		control.disparosupresorsound = Clip("supresor");

@@ -19,7 +19,6 @@ static class Play
 		menu.targeta = 0;
 		CODEC.codecbutton = false;
 		Alarma.contando = false;
-		CameraRelativeControl.pegando = false;
 		Level level = new Level();
 		level.scene.Steps(0.1F);
 		return level;

@@ -116,6 +116,10 @@ public class PlayerTests
 		Assert.True(CameraRelativeControl.pegando);
 		l.scene.Steps(0.1F);
 		Assert.False(CameraRelativeControl.pegando);
+		l.Tap(l.punch);
+		l = Play.Start();
+		l.Tap(l.punch);
+		Assert.Equal("punch1", l.model.Playing());
 	}
 
 	[Fact]

@@ -121,6 +121,7 @@ public class CameraRelativeControl : MonoBehaviour
 	{
 		elec = false;
 		stop = false;
+		pegando = false;
 		pared = false;
 		primerapersona = false;
 		Alarma.halarma = false;
@@ -323,14 +324,15 @@ public class CameraRelativeControl : MonoBehaviour
 				}
 
 				// canJump is rearmed only after the rotate finger lifts, so a held double tap
-				// jumps once.
+				// jumps once. The take-off makes up for the constant downward push added below, so
+				// the player leaves the ground at jumpSpeed.
 				if (!rotateJoystick.IsFingerDown()) {
 					canJump = true;
 				}
 
 				if (canJump && rotateJoystick.tapCount == 2 && moveJoystick.IsFingerDown()) {
 					velocity = character.velocity;
-					velocity.y = jumpSpeed;
+					velocity.y = jumpSpeed - Physics.gravity.y;
 					canJump = false;
 				}
 			}
