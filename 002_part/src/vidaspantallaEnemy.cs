@@ -60,7 +60,11 @@ public class vidaspantallaEnemy : UnityEngine.MonoBehaviour
 	
 	public virtual void  Update()
 	{
-		// The component is fetched every frame, so Enemy must still exist and carry seguir.
+		// The component is fetched every frame. Once the guard is removed after its death, the
+		// overlay keeps its last image.
+		if(!this.Enemy) {
+			return;
+		}
 		seguir seguir1 = (seguir)Enemy.GetComponent(typeof(seguir));
 		float Vida = (System.Single)((seguir1.vida));
 		float separa;
