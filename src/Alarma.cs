@@ -35,10 +35,9 @@ public class Alarma : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool flag = true;
 		// Each request starts its own 20 s timer and is cleared at once, so the first timer to
 		// finish ends the alarm.
-		if (Alarma.contando == flag) {
+		if (Alarma.contando) {
 			StartCoroutine(contandofunction());
 			contando = false;
 		}
@@ -47,7 +46,7 @@ public class Alarma : MonoBehaviour
 			halarma = false;
 		}
 
-		if (halarma == flag) {
+		if (halarma) {
 			cameraradar.active = false;
 			// The clip check limits the music swap and reinforcement spawn to once per alarm. The
 			// else branch puts music1 back, which arms the next alarm.
@@ -67,8 +66,7 @@ public class Alarma : MonoBehaviour
 
 	public virtual System.Collections.IEnumerator contandofunction()
 	{
-		bool flag = true;
-		if (halarma == flag) {
+		if (halarma) {
 			yield return new WaitForSeconds((float) 20);
 			halarma = false;
 		}

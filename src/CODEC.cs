@@ -57,8 +57,7 @@ public class CODEC : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool flag = true;
-		if (codecbutton == flag) {
+		if (codecbutton) {
 			// Weapon 3 is dropped to 1 and its crosshair hidden before the player controls are
 			// switched off.
 			if (menu.arma == 3) {
@@ -67,7 +66,7 @@ public class CODEC : MonoBehaviour
 			}
 
 			ControlPlayer.SetActiveRecursively(false);
-			codec.SetActiveRecursively(flag);
+			codec.SetActiveRecursively(true);
 			// bla1cuenta allows one auto-close timer at a time and is cleared only when that timer
 			// ends.
 			if (!bla1cuenta) {
@@ -77,7 +76,7 @@ public class CODEC : MonoBehaviour
 		}
 
 		if (!codecbutton) {
-			ControlPlayer.SetActiveRecursively(flag);
+			ControlPlayer.SetActiveRecursively(true);
 			codec.SetActiveRecursively(false);
 			bla.SetActiveRecursively(false);
 		}
@@ -85,14 +84,13 @@ public class CODEC : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		bool flag = true;
 		int width = Screen.width;
 		int height = Screen.height;
 		// The open button is a seventh of the width by a tenth of the height. For example,
 		// 1400x800 gives 200x80 at x = 550.
 		int buttonWidth = width / 7;
 		int buttonHeight = height / 10;
-		if (codecbutton == flag) {
+		if (codecbutton) {
 			GUI.Box(new Rect((float) 0, (float) (Screen.height - 100), (float) 350, (float) 100), escrito, CodecStyle);
 			if (GUI.Button(new Rect((float) 0, (float) 0, (float) 120, (float) 80), "EXIT", CodecEXITStyle)) {
 				codecbutton = false;
@@ -108,9 +106,8 @@ public class CODEC : MonoBehaviour
 
 	public virtual System.Collections.IEnumerator bla1funcion()
 	{
-		bool flag = true;
-		if (codecbutton == flag) {
-			bla.SetActiveRecursively(flag);
+		if (codecbutton) {
+			bla.SetActiveRecursively(true);
 			// The overlay closes itself after tiempocodec seconds, even if it was exited and
 			// reopened during the wait.
 			yield return new WaitForSeconds(tiempocodec);

@@ -160,7 +160,6 @@ public class CameraRelativeControl : MonoBehaviour
 	public virtual void Update()
 	{
 		Vector3 vector = default(Vector3);
-		bool flag = true;
 		if (contadorvidas.toques <= 0) {
 			OnEndGame();
 		}
@@ -180,7 +179,7 @@ public class CameraRelativeControl : MonoBehaviour
 		controller = (CharacterController) GetComponent(typeof(CharacterController));
 		// Speeds are 3 crouched, 0 while aiming weapon 3 and 10 otherwise. Crouching also drops
 		// weapon 3 and item 2 back to 1.
-		if (agachado == flag) {
+		if (agachado) {
 			if (menu.arma == 3) {
 				menu.arma = 1;
 			}
@@ -203,7 +202,7 @@ public class CameraRelativeControl : MonoBehaviour
 
 		// While the codec is open, no input, movement or camera rotation is handled.
 		if (!CODEC.codecbutton) {
-			if (pared == flag && !stop && !pegando && !disparando && !agachado) {
+			if (pared && !stop && !pegando && !disparando && !agachado) {
 				Snake.animation.Play("pared", PlayMode.StopAll);
 			}
 
@@ -231,10 +230,10 @@ public class CameraRelativeControl : MonoBehaviour
 				}
 
 				if (!moveJoystick.IsFingerDown() && !disparando && !pegando && !stop && !pared && !rodar) {
-					if (menu.box == flag) {
+					if (menu.box) {
 						Snake.animation.Play("boxidle", PlayMode.StopAll);
 					}
-					else if (agachado == flag) {
+					else if (agachado) {
 						Snake.animation.Play("idleagachado", PlayMode.StopAll);
 					}
 					else {
@@ -242,7 +241,7 @@ public class CameraRelativeControl : MonoBehaviour
 							Snake.animation.Play("idle", PlayMode.StopAll);
 						}
 
-						if (elec == flag) {
+						if (elec) {
 							Snake.animation.Play("elec", PlayMode.StopAll);
 						}
 					}
@@ -254,16 +253,16 @@ public class CameraRelativeControl : MonoBehaviour
 					pegando = true;
 				}
 
-				if (PunchJoystick.IsFingerDown() && ahorca == flag && !disparando && !pegando && !stop && !agachado) {
+				if (PunchJoystick.IsFingerDown() && ahorca && !disparando && !pegando && !stop && !agachado) {
 					menu.box = false;
 					StartCoroutine(ahorcafunction());
 				}
 
 				if (moveJoystick.IsFingerDown() && !disparando && !stop && !pegando && !rodar) {
-					if (menu.box == flag) {
+					if (menu.box) {
 						Snake.animation.Play("boxwalk", PlayMode.StopAll);
 					}
-					else if (agachado == flag) {
+					else if (agachado) {
 						Snake.animation.Play("runagachado", PlayMode.StopAll);
 					}
 					else if (((UnityEngine.Component) moveJoystick).guiTexture.pixelInset.x >= pixelposXmenos && ((UnityEngine.Component) moveJoystick).guiTexture.pixelInset.x <= pixelposXmas && ((UnityEngine.Component) moveJoystick).guiTexture.pixelInset.y >= pixelposYmenos && ((UnityEngine.Component) moveJoystick).guiTexture.pixelInset.y <= pixelposYmas) {
@@ -484,8 +483,7 @@ public class CameraRelativeControl : MonoBehaviour
 
 	public virtual System.Collections.IEnumerator seagacha()
 	{
-		bool cs = true;
-		if (agachado == cs) {
+		if (agachado) {
 			stop = true;
 			Snake.animation.Play("selevanta", PlayMode.StopAll);
 			yield return new WaitForSeconds((float) 1);

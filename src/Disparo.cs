@@ -26,10 +26,9 @@ public class Disparo : MonoBehaviour
 
 	public virtual void OnTriggerStay(Collider other)
 	{
-		bool flag = true;
 		// Fires only while the player is inside the trigger, the alarm is on and the player is not
 		// down. disparoact allows a single pending shot.
-		if (((UnityEngine.Component) other).tag == "Player" && contadorvidas.toques >> 0 != 0 && Alarma.halarma == flag && !CameraRelativeControl.stop && !disparoact) {
+		if (((UnityEngine.Component) other).tag == "Player" && contadorvidas.toques >> 0 != 0 && Alarma.halarma && !CameraRelativeControl.stop && !disparoact) {
 			disparoact = true;
 			StartCoroutine(disparo());
 		}
@@ -37,8 +36,7 @@ public class Disparo : MonoBehaviour
 
 	public virtual System.Collections.IEnumerator disparo()
 	{
-		bool flag = true;
-		if (!CODEC.codecbutton && disparoact == flag) {
+		if (!CODEC.codecbutton && disparoact) {
 			// With tiempodisparo 1, shots come about 2.5 s apart (1 s wait, 0.5 s halt, 1 s
 			// cooldown). The shot is skipped if the player is down or punching.
 			yield return new WaitForSeconds(tiempodisparo);

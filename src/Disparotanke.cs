@@ -26,10 +26,9 @@ public class Disparotanke : MonoBehaviour
 
 	public virtual void OnTriggerStay(Collider other)
 	{
-		bool flag = true;
 		// Fires only while the player stays in the trigger during an alarm and is not down.
 		// disparoact keeps one shot pending at a time.
-		if (((UnityEngine.Component) other).tag == "Player" && contadorvidas.toques >> 0 != 0 && Alarma.halarma == flag && !CameraRelativeControl.stop && !disparoact) {
+		if (((UnityEngine.Component) other).tag == "Player" && contadorvidas.toques >> 0 != 0 && Alarma.halarma && !CameraRelativeControl.stop && !disparoact) {
 			disparoact = true;
 			StartCoroutine(disparo());
 		}
@@ -37,8 +36,7 @@ public class Disparotanke : MonoBehaviour
 
 	public virtual System.Collections.IEnumerator disparo()
 	{
-		bool flag = true;
-		if (!CODEC.codecbutton && disparoact == flag) {
+		if (!CODEC.codecbutton && disparoact) {
 			// At tiempodisparo 1 the cycle is about 2.5 s: wait, fire, halt the enemy 0.5 s, cool
 			// down. No shot if the player is down or punching.
 			yield return new WaitForSeconds(tiempodisparo);

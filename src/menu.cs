@@ -78,8 +78,7 @@ public GameObject Playerjugador;
 
 	void Update ()
 	{
-		bool i = true;
-		if (CODEC.codecbutton == i) {
+		if (CODEC.codecbutton) {
 			puntodemira.active =false;
 		}
 
@@ -100,7 +99,6 @@ public GameObject Playerjugador;
 	
 	void OnGUI () 
 	{
-		bool b = true;
 		
 		//CAMBIO DE ATRIBUTOS
 		if(!CODEC.codecbutton)
@@ -253,7 +251,7 @@ public GameObject Playerjugador;
 		
 		// Both menus can be open at once; closing one sets timeScale to 1 while the other still
 		// sets it back to 0 next frame.
-		if(pauseITEM == b)
+		if(pauseITEM)
 		{
 			Time.timeScale = 0;
 			
@@ -325,7 +323,7 @@ public GameObject Playerjugador;
 			
 		}
 		
-		if(pause == b)
+		if(pause)
 		{
 			Time.timeScale = 0;
 			

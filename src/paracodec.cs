@@ -15,9 +15,8 @@ public class paracodec : MonoBehaviour
 
     public virtual void Update()
     {
-        var variablepausa = true;
         // Checked every frame, so animation resumes as soon as the flag clears.
-        if (CODEC.codecbutton == variablepausa)
+        if (CODEC.codecbutton)
             this.animation.enabled = false;
         else
             this.animation.enabled = true;

@@ -27,9 +27,8 @@ public class primeravista : MonoBehaviour
 
     public virtual void OnGUI()
     {
-        var variablestart = true;
         // Both buttons share one rect, and only the one matching the current state is drawn.
-        if (this.vistaprimera == variablestart && GUI.Button(new Rect(650, 160, 110, 40), "First person view", this.PersonStyle))
+        if (this.vistaprimera && GUI.Button(new Rect(650, 160, 110, 40), "First person view", this.PersonStyle))
         {
             ((Camera)this.GetComponent(typeof(Camera))).enabled = false;
             this.vistaprimera = false;

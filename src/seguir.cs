@@ -47,10 +47,9 @@ public class seguir : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		bool d = true;
 		if(!stop)
 		{
-			if(CameraRelativeControl.stop == d)
+			if(CameraRelativeControl.stop)
 			{
 				atras = true;
 			}
@@ -69,7 +68,7 @@ public class seguir : MonoBehaviour {
 				muriendo = true;
 			}
 			
-			if(atras == d && !stop && !muriendo)
+			if(atras && !stop && !muriendo)
 			{
 				enemy.animation.Play("atras", PlayMode.StopAll);
 				
@@ -84,7 +83,7 @@ public class seguir : MonoBehaviour {
 			
 			
 			// While the alarm is raised every guard chases the player and patrol is skipped.
-			if(Alarma.halarma == d && !atras && !stop && !muriendo)
+			if(Alarma.halarma && !atras && !stop && !muriendo)
 			{
 				enemy.animation.Play("run", PlayMode.StopAll);
 				
@@ -144,7 +143,6 @@ public class seguir : MonoBehaviour {
 	/// </summary>
 	IEnumerator OnCollisionEnter (Collision collision) 
 	{				
-			bool c = true;
 		if(collision.transform.tag == "balaPlayer" && vida >= 1)
 		{
 			AudioSource.PlayClipAtPoint(punetazosound, transform.position);
@@ -219,7 +217,7 @@ public class seguir : MonoBehaviour {
 				}
 		}
 		
-		if(collision.transform.tag == "pared" && atras == c)
+		if(collision.transform.tag == "pared" && atras)
 		{
 			atras = false;
 		}
@@ -235,7 +233,6 @@ public class seguir : MonoBehaviour {
 	IEnumerator muriendofucntion ()
 	{      
 		
-		bool c = true;      
 		// Stops all movement before the death animation and removal.
 		stop = true;
 		
@@ -248,7 +245,7 @@ public class seguir : MonoBehaviour {
 		// Each death sets this flag on Alarma.
 		Alarma.contando = true;
 		
-		if(ahorcado == c)
+		if(ahorcado)
 		{
 		enemy.animation.Play("ahorcado", PlayMode.StopAll);
 		}
