@@ -280,7 +280,7 @@ public class CameraRelativeControl : MonoBehaviour
 							// The coroutine reads the count before the decrement below, so the
 							// last round still sounds as fired. At zero a dry shot plays and fire
 							// locks just the same.
-							if (menu.balaspistola >> 0 != 0) {
+							if (menu.balaspistola != 0) {
 								Rigidbody rigidbody = null;
 								rigidbody = (Rigidbody) UnityEngine.Object.Instantiate(projectile, pistola.transform.position, transform.rotation);
 								rigidbody.velocity = pistola.transform.TransformDirection(Vector3.forward * (float) speedbala);
@@ -295,7 +295,7 @@ public class CameraRelativeControl : MonoBehaviour
 						}
 
 						if (menu.arma == 2) {
-							if (menu.balasmetralleta >> 0 != 0) {
+							if (menu.balasmetralleta != 0) {
 								Rigidbody rigidbody2 = null;
 								rigidbody2 = (Rigidbody) UnityEngine.Object.Instantiate(projectile, pistola.transform.position, transform.rotation);
 								rigidbody2.velocity = pistola.transform.TransformDirection(Vector3.forward * (float) speedbala);
@@ -311,7 +311,7 @@ public class CameraRelativeControl : MonoBehaviour
 							}
 						}
 
-						if (menu.arma == 3 && menu.balasstinger >> 0 != 0) {
+						if (menu.arma == 3 && menu.balasstinger != 0) {
 							Rigidbody rigidbody3 = null;
 							rigidbody3 = (Rigidbody) UnityEngine.Object.Instantiate(projectilemisil, cameraprimera.transform.position, transform.rotation);
 							rigidbody3.velocity = cameraprimera.transform.TransformDirection(Vector3.forward * (float) speedmisil);
@@ -367,7 +367,7 @@ public class CameraRelativeControl : MonoBehaviour
 
 	public virtual System.Collections.IEnumerator disparandofunction()
 	{
-		if (menu.balaspistola >> 0 != 0) {
+		if (menu.balaspistola != 0) {
 			Snake.animation.Play("Shoot", PlayMode.StopAll);
 			AudioSource.PlayClipAtPoint(disparosupresorsound, transform.position);
 		}
@@ -382,7 +382,7 @@ public class CameraRelativeControl : MonoBehaviour
 
 	public virtual System.Collections.IEnumerator disparandometralletafunction()
 	{
-		if (menu.balasmetralleta >> 0 != 0) {
+		if (menu.balasmetralleta != 0) {
 			AudioSource.PlayClipAtPoint(disparosound, transform.position);
 			Snake.animation.Play("metralleta", PlayMode.StopAll);
 			Alarma.halarma = true;
@@ -418,7 +418,7 @@ public class CameraRelativeControl : MonoBehaviour
 	/// </summary>
 	public virtual System.Collections.IEnumerator OnCollisionEnter(Collision collision)
 	{
-		if (contadorvidas.toques >> 0 != 0) {
+		if (contadorvidas.toques != 0) {
 			// A butt strike costs one life and downs the player for 2.3 s. stop keeps further
 			// strikes from counting meanwhile.
 			if (collision.gameObject.tag == "culata" && !stop) {

@@ -28,7 +28,7 @@ public class Disparo : MonoBehaviour
 	{
 		// Fires only while the player is inside the trigger, the alarm is on and the player is not
 		// down. disparoact allows a single pending shot.
-		if (((UnityEngine.Component) other).tag == "Player" && contadorvidas.toques >> 0 != 0 && Alarma.halarma && !CameraRelativeControl.stop && !disparoact) {
+		if (((UnityEngine.Component) other).tag == "Player" && contadorvidas.toques != 0 && Alarma.halarma && !CameraRelativeControl.stop && !disparoact) {
 			disparoact = true;
 			StartCoroutine(disparo());
 		}

@@ -28,7 +28,7 @@ public class Disparotanke : MonoBehaviour
 	{
 		// Fires only while the player stays in the trigger during an alarm and is not down.
 		// disparoact keeps one shot pending at a time.
-		if (((UnityEngine.Component) other).tag == "Player" && contadorvidas.toques >> 0 != 0 && Alarma.halarma && !CameraRelativeControl.stop && !disparoact) {
+		if (((UnityEngine.Component) other).tag == "Player" && contadorvidas.toques != 0 && Alarma.halarma && !CameraRelativeControl.stop && !disparoact) {
 			disparoact = true;
 			StartCoroutine(disparo());
 		}

@@ -190,8 +190,7 @@ public class seguir : MonoBehaviour {
 			way = 1;
 			
 		}
-		// A shift by 0 leaves the value unchanged, so this tests that health is nonzero.
-		if(collision.transform.tag == "Player" && contadorvidas.toques >> 0 != 0 && !CameraRelativeControl.stop)
+		if(collision.transform.tag == "Player" && contadorvidas.toques != 0 && !CameraRelativeControl.stop)
 		{		if(snake.animation.IsPlaying("jump"))
 				{
 					enemy.animation.Play("die2", PlayMode.StopAll);
