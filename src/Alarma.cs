@@ -50,7 +50,7 @@ public class Alarma : MonoBehaviour
 			cameraradar.active = false;
 			// The clip check limits the music swap and reinforcement spawn to once per alarm. The
 			// else branch puts music1 back, which arms the next alarm.
-			if (((UnityEngine.Object) audio.clip) == ((UnityEngine.Object) music1)) {
+			if (audio.clip == music1) {
 				audio.Stop();
 				audio.clip = music2;
 				audio.Play();
@@ -67,7 +67,7 @@ public class Alarma : MonoBehaviour
 	public virtual System.Collections.IEnumerator contandofunction()
 	{
 		if (halarma) {
-			yield return new WaitForSeconds((float) 20);
+			yield return new WaitForSeconds(20);
 			halarma = false;
 		}
 	}

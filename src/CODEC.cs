@@ -91,14 +91,14 @@ public class CODEC : MonoBehaviour
 		int buttonWidth = width / 7;
 		int buttonHeight = height / 10;
 		if (codecbutton) {
-			GUI.Box(new Rect((float) 0, (float) (Screen.height - 100), (float) 350, (float) 100), escrito, CodecStyle);
-			if (GUI.Button(new Rect((float) 0, (float) 0, (float) 120, (float) 80), "EXIT", CodecEXITStyle)) {
+			GUI.Box(new Rect(0, Screen.height - 100, 350, 100), escrito, CodecStyle);
+			if (GUI.Button(new Rect(0, 0, 120, 80), "EXIT", CodecEXITStyle)) {
 				codecbutton = false;
 			}
 		}
 
 		if (!codecbutton) {
-			if (GUI.Button(new Rect((float) buttonWidth * 2.75f, (float) 0, (float) buttonWidth, (float) buttonHeight), "CODEC", CodecBUTTONStyle)) {
+			if (GUI.Button(new Rect(buttonWidth * 2.75f, 0, buttonWidth, buttonHeight), "CODEC", CodecBUTTONStyle)) {
 				codecbutton = true;
 			}
 		}

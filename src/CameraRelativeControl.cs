@@ -132,9 +132,9 @@ public class CameraRelativeControl : MonoBehaviour
 	{
 		thisTransform = (Transform) GetComponent(typeof(Transform));
 		character = (CharacterController) GetComponent(typeof(CharacterController));
-		GameObject gameObject = GameObject.Find("PlayerSpawn");
-		if ((bool) ((UnityEngine.Object) gameObject)) {
-			thisTransform.position = gameObject.transform.position;
+		GameObject spawn = GameObject.Find("PlayerSpawn");
+		if (spawn) {
+			thisTransform.position = spawn.transform.position;
 		}
 	}
 
@@ -167,9 +167,9 @@ public class CameraRelativeControl : MonoBehaviour
 		// The pad's rest position is taken only while it is untouched. The walk zone is a third of
 		// its height each way, so height 90 and rest x 100 give 70 to 130.
 		if (!moveJoystick.IsFingerDown()) {
-			tamanopixel = ((UnityEngine.Component) moveJoystick).guiTexture.pixelInset.height / 3;
-			pixelposX = ((UnityEngine.Component) moveJoystick).guiTexture.pixelInset.x;
-			pixelposY = ((UnityEngine.Component) moveJoystick).guiTexture.pixelInset.y;
+			tamanopixel = moveJoystick.guiTexture.pixelInset.height / 3;
+			pixelposX = moveJoystick.guiTexture.pixelInset.x;
+			pixelposY = moveJoystick.guiTexture.pixelInset.y;
 			pixelposXmas = pixelposX + tamanopixel;
 			pixelposXmenos = pixelposX - tamanopixel;
 			pixelposYmas = pixelposY + tamanopixel;
@@ -207,7 +207,7 @@ public class CameraRelativeControl : MonoBehaviour
 			}
 
 			if (!disparando && !pegando && !stop && !ShootJoystick.IsFingerDown()) {
-				vector = cameraTransform.TransformDirection(new Vector3(moveJoystick.position.x, (float) 0, moveJoystick.position.y));
+				vector = cameraTransform.TransformDirection(new Vector3(moveJoystick.position.x, 0, moveJoystick.position.y));
 				vector.y = 0;
 				vector.Normalize();
 				Vector2 vector2 = new Vector2(Mathf.Abs(moveJoystick.position.x), Mathf.Abs(moveJoystick.position.y));
@@ -265,7 +265,7 @@ public class CameraRelativeControl : MonoBehaviour
 					else if (agachado) {
 						Snake.animation.Play("runagachado", PlayMode.StopAll);
 					}
-					else if (((UnityEngine.Component) moveJoystick).guiTexture.pixelInset.x >= pixelposXmenos && ((UnityEngine.Component) moveJoystick).guiTexture.pixelInset.x <= pixelposXmas && ((UnityEngine.Component) moveJoystick).guiTexture.pixelInset.y >= pixelposYmenos && ((UnityEngine.Component) moveJoystick).guiTexture.pixelInset.y <= pixelposYmas) {
+					else if (moveJoystick.guiTexture.pixelInset.x >= pixelposXmenos && moveJoystick.guiTexture.pixelInset.x <= pixelposXmas && moveJoystick.guiTexture.pixelInset.y >= pixelposYmenos && moveJoystick.guiTexture.pixelInset.y <= pixelposYmas) {
 						Snake.animation.Play("walknormal", PlayMode.StopAll);
 					}
 					else {
@@ -283,7 +283,7 @@ public class CameraRelativeControl : MonoBehaviour
 							if (menu.balaspistola != 0) {
 								Rigidbody rigidbody = null;
 								rigidbody = (Rigidbody) UnityEngine.Object.Instantiate(projectile, pistola.transform.position, transform.rotation);
-								rigidbody.velocity = pistola.transform.TransformDirection(Vector3.forward * (float) speedbala);
+								rigidbody.velocity = pistola.transform.TransformDirection(Vector3.forward * speedbala);
 								StartCoroutine(disparandofunction());
 								menu.balaspistola--;
 								disparando = true;
@@ -298,7 +298,7 @@ public class CameraRelativeControl : MonoBehaviour
 							if (menu.balasmetralleta != 0) {
 								Rigidbody rigidbody2 = null;
 								rigidbody2 = (Rigidbody) UnityEngine.Object.Instantiate(projectile, pistola.transform.position, transform.rotation);
-								rigidbody2.velocity = pistola.transform.TransformDirection(Vector3.forward * (float) speedbala);
+								rigidbody2.velocity = pistola.transform.TransformDirection(Vector3.forward * speedbala);
 								// Each machine-gun shot with ammo raises the alarm again and
 								// requests another 20 s timer.
 								StartCoroutine(disparandometralletafunction());
@@ -314,7 +314,7 @@ public class CameraRelativeControl : MonoBehaviour
 						if (menu.arma == 3 && menu.balasstinger != 0) {
 							Rigidbody rigidbody3 = null;
 							rigidbody3 = (Rigidbody) UnityEngine.Object.Instantiate(projectilemisil, cameraprimera.transform.position, transform.rotation);
-							rigidbody3.velocity = cameraprimera.transform.TransformDirection(Vector3.forward * (float) speedmisil);
+							rigidbody3.velocity = cameraprimera.transform.TransformDirection(Vector3.forward * speedmisil);
 							StartCoroutine(disparandoriflefunction());
 							menu.balasstinger--;
 							disparando = true;
@@ -360,8 +360,8 @@ public class CameraRelativeControl : MonoBehaviour
 			vector3 *= Time.deltaTime;
 			// Yaw turns around world up and pitch around the pivot's own axis, so pitch follows
 			// the current yaw.
-			cameraPivot.Rotate((float) 0, vector3.x, (float) 0, Space.World);
-			cameraPivot.Rotate(vector3.y, (float) 0, (float) 0);
+			cameraPivot.Rotate(0, vector3.x, 0, Space.World);
+			cameraPivot.Rotate(vector3.y, 0, 0);
 		}
 	}
 
@@ -394,14 +394,14 @@ public class CameraRelativeControl : MonoBehaviour
 		}
 
 		// The 0.1 s lock lets a held stick fire about ten rounds a second.
-		yield return new WaitForSeconds((float) 0.1F);
+		yield return new WaitForSeconds(0.1F);
 		disparando = false;
 	}
 
 	public virtual System.Collections.IEnumerator disparandoriflefunction()
 	{
 		AudioSource.PlayClipAtPoint(disparosound, transform.position);
-		yield return new WaitForSeconds((float) 2);
+		yield return new WaitForSeconds(2);
 		disparando = false;
 	}
 
@@ -430,7 +430,7 @@ public class CameraRelativeControl : MonoBehaviour
 				pared = false;
 				Snake.animation.Play("die2", PlayMode.StopAll);
 				contadorvidas.toques--;
-				yield return new WaitForSeconds((float) 1.5F);
+				yield return new WaitForSeconds(1.5F);
 				Snake.animation.Play("levanta", PlayMode.StopAll);
 				yield return new WaitForSeconds(0.8F);
 				pared = false;
@@ -440,7 +440,7 @@ public class CameraRelativeControl : MonoBehaviour
 			if (collision.gameObject.tag == "balaenemy") {
 				// Bullets that hit during the roll animation do no damage.
 				if (Snake.animation.IsPlaying("jump")) {
-					yield return new WaitForSeconds((float) 0);
+					yield return new WaitForSeconds(0);
 				}
 				else {
 					stop = true;
@@ -453,7 +453,7 @@ public class CameraRelativeControl : MonoBehaviour
 					}
 
 					contadorvidas.toques--;
-					yield return new WaitForSeconds((float) 1);
+					yield return new WaitForSeconds(1);
 					stop = false;
 				}
 			}
@@ -469,7 +469,7 @@ public class CameraRelativeControl : MonoBehaviour
 		ahorca = false;
 		stop = true;
 		Snake.animation.Play("ahorcar", PlayMode.StopAll);
-		yield return new WaitForSeconds((float) 2);
+		yield return new WaitForSeconds(2);
 		stop = false;
 	}
 
@@ -477,7 +477,7 @@ public class CameraRelativeControl : MonoBehaviour
 	{
 		menu.box = false;
 		Snake.animation.Play("jump", PlayMode.StopAll);
-		yield return new WaitForSeconds((float) 1.3F);
+		yield return new WaitForSeconds(1.3F);
 		rodar = false;
 	}
 
@@ -486,7 +486,7 @@ public class CameraRelativeControl : MonoBehaviour
 		if (agachado) {
 			stop = true;
 			Snake.animation.Play("selevanta", PlayMode.StopAll);
-			yield return new WaitForSeconds((float) 1);
+			yield return new WaitForSeconds(1);
 			stop = false;
 			// Standing lifts the player by 1 as the controller height returns from 1 to 2 on the
 			// next Update.
@@ -499,7 +499,7 @@ public class CameraRelativeControl : MonoBehaviour
 		else {
 			stop = true;
 			Snake.animation.Play("seagacha", PlayMode.StopAll);
-			yield return new WaitForSeconds((float) 1);
+			yield return new WaitForSeconds(1);
 			stop = false;
 			agachado = true;
 		}

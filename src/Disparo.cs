@@ -28,7 +28,7 @@ public class Disparo : MonoBehaviour
 	{
 		// Fires only while the player is inside the trigger, the alarm is on and the player is not
 		// down. disparoact allows a single pending shot.
-		if (((UnityEngine.Component) other).tag == "Player" && contadorvidas.toques != 0 && Alarma.halarma && !CameraRelativeControl.stop && !disparoact) {
+		if (other.tag == "Player" && contadorvidas.toques != 0 && Alarma.halarma && !CameraRelativeControl.stop && !disparoact) {
 			disparoact = true;
 			StartCoroutine(disparo());
 		}
@@ -43,12 +43,12 @@ public class Disparo : MonoBehaviour
 			if (!CameraRelativeControl.stop && !CameraRelativeControl.pegando) {
 				Rigidbody clone = null;
 				clone = (Rigidbody) UnityEngine.Object.Instantiate(projectile, enemy.transform.position, enemy.transform.rotation);
-				AudioSource.PlayClipAtPoint(disparosound, ((UnityEngine.Component) this).transform.position);
-				clone.velocity = enemy.transform.TransformDirection(Vector3.forward * (float) speed);
+				AudioSource.PlayClipAtPoint(disparosound, transform.position);
+				clone.velocity = enemy.transform.TransformDirection(Vector3.forward * speed);
 				seguir Enemyscript = (seguir) enemypadre.GetComponent(typeof(seguir));
 				Enemyscript.stop = true;
 				enemyhijo.animation.Play("shoot", PlayMode.StopAll);
-				yield return new WaitForSeconds((float) 0.5F);
+				yield return new WaitForSeconds(0.5F);
 				Enemyscript.stop = false;
 				yield return new WaitForSeconds(tiempodisparo);
 				disparoact = false;

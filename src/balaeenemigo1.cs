@@ -22,7 +22,7 @@ public class balaeenemigo1 : MonoBehaviour
             // clip already playing.
             this.misil.animation.Play("boom", PlayMode.StopAll);
             // The effect is spawned at the missile's pose at the moment of impact.
-            Object.Instantiate((UnityEngine.Object)this.instancia, this.transform.position, this.transform.rotation);
+            Object.Instantiate(this.instancia, this.transform.position, this.transform.rotation);
             this.transform.rigidbody.constraints = RigidbodyConstraints.FreezePositionY;
             this.transform.rigidbody.constraints |= RigidbodyConstraints.FreezePositionX;
             this.transform.rigidbody.constraints |= RigidbodyConstraints.FreezePositionZ;
@@ -33,7 +33,7 @@ public class balaeenemigo1 : MonoBehaviour
         if ((collision.gameObject.tag == "Player"))
         {
             this.misil.animation.Play("boom", PlayMode.StopAll);
-            Object.Instantiate((UnityEngine.Object)this.instancia, this.transform.position, this.transform.rotation);
+            Object.Instantiate(this.instancia, this.transform.position, this.transform.rotation);
             this.transform.rigidbody.constraints = RigidbodyConstraints.FreezePositionY;
             this.transform.rigidbody.constraints |= RigidbodyConstraints.FreezePositionX;
             this.transform.rigidbody.constraints |= RigidbodyConstraints.FreezePositionZ;

@@ -13,9 +13,9 @@ public class balaenemigo : MonoBehaviour
     public virtual void OnCollisionEnter(Collision collision)
     {
         if ((collision.gameObject.tag == "Player"))
-            Object.Destroy((UnityEngine.Object)this.gameObject);
+            Object.Destroy(this.gameObject);
         if ((collision.gameObject.tag == "pared"))
-            Object.Destroy((UnityEngine.Object)this.gameObject);
+            Object.Destroy(this.gameObject);
     }
 
     public virtual void Main()

@@ -19,7 +19,7 @@ public class valachoca : MonoBehaviour
         {
             // A new effect is spawned on every qualifying contact, so repeated bounces spawn
             // repeated effects.
-            Object.Instantiate((UnityEngine.Object)this.instancia, this.transform.position, this.transform.rotation);
+            Object.Instantiate(this.instancia, this.transform.position, this.transform.rotation);
             AudioSource.PlayClipAtPoint(this.disparosound, this.transform.position);
         }
     }

@@ -59,8 +59,7 @@ public class vidaspantalla : UnityEngine.MonoBehaviour
 	
 	public virtual void  Update()
 	{
-		// The cast drops any fractional part of toques before the lookup.
-		int vidas = (System.Int32)(contadorvidas.toques);
+		int vidas = contadorvidas.toques;
 		// Only 0 to 20 have an image; any other count leaves the last texture shown.
 		if(vidas == 20) {
 			this.guiTexture.texture = (UnityEngine.Texture)this.numero20;

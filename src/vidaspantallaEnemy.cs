@@ -55,7 +55,7 @@ public class vidaspantallaEnemy : UnityEngine.MonoBehaviour
 		// Enemy must be assigned and carry seguir before Start runs, or this lookup fails.
 		seguir seguir1;
 		seguir1 = (seguir)Enemy.GetComponent(typeof(seguir));
-		VidaOrigen = (System.Single)((seguir1.vida));
+		VidaOrigen = seguir1.vida;
 	}
 	
 	public virtual void  Update()
@@ -66,7 +66,7 @@ public class vidaspantallaEnemy : UnityEngine.MonoBehaviour
 			return;
 		}
 		seguir seguir1 = (seguir)Enemy.GetComponent(typeof(seguir));
-		float Vida = (System.Single)((seguir1.vida));
+		float Vida = seguir1.vida;
 		float separa;
 		// Scales health to 0 to 20: 35 of a starting 50 gives 14. A starting value of zero makes
 		// this divide by zero.
