@@ -281,8 +281,7 @@ public class CameraRelativeControl : MonoBehaviour
 							// last round still sounds as fired. At zero a dry shot plays and fire
 							// locks just the same.
 							if (menu.balaspistola != 0) {
-								Rigidbody rigidbody = null;
-								rigidbody = (Rigidbody) UnityEngine.Object.Instantiate(projectile, pistola.transform.position, transform.rotation);
+								Rigidbody rigidbody = (Rigidbody) UnityEngine.Object.Instantiate(projectile, pistola.transform.position, transform.rotation);
 								rigidbody.velocity = pistola.transform.TransformDirection(Vector3.forward * speedbala);
 								StartCoroutine(disparandofunction());
 								menu.balaspistola--;
@@ -296,8 +295,7 @@ public class CameraRelativeControl : MonoBehaviour
 
 						if (menu.arma == 2) {
 							if (menu.balasmetralleta != 0) {
-								Rigidbody rigidbody2 = null;
-								rigidbody2 = (Rigidbody) UnityEngine.Object.Instantiate(projectile, pistola.transform.position, transform.rotation);
+								Rigidbody rigidbody2 = (Rigidbody) UnityEngine.Object.Instantiate(projectile, pistola.transform.position, transform.rotation);
 								rigidbody2.velocity = pistola.transform.TransformDirection(Vector3.forward * speedbala);
 								// Each machine-gun shot with ammo raises the alarm again and
 								// requests another 20 s timer.
@@ -312,8 +310,7 @@ public class CameraRelativeControl : MonoBehaviour
 						}
 
 						if (menu.arma == 3 && menu.balasstinger != 0) {
-							Rigidbody rigidbody3 = null;
-							rigidbody3 = (Rigidbody) UnityEngine.Object.Instantiate(projectilemisil, cameraprimera.transform.position, transform.rotation);
+							Rigidbody rigidbody3 = (Rigidbody) UnityEngine.Object.Instantiate(projectilemisil, cameraprimera.transform.position, transform.rotation);
 							rigidbody3.velocity = cameraprimera.transform.TransformDirection(Vector3.forward * speedmisil);
 							StartCoroutine(disparandoriflefunction());
 							menu.balasstinger--;

@@ -41,8 +41,7 @@ public class Disparo : MonoBehaviour
 			// cooldown). The shot is skipped if the player is down or punching.
 			yield return new WaitForSeconds(tiempodisparo);
 			if (!CameraRelativeControl.stop && !CameraRelativeControl.pegando) {
-				Rigidbody clone = null;
-				clone = (Rigidbody) UnityEngine.Object.Instantiate(projectile, enemy.transform.position, enemy.transform.rotation);
+				Rigidbody clone = (Rigidbody) UnityEngine.Object.Instantiate(projectile, enemy.transform.position, enemy.transform.rotation);
 				AudioSource.PlayClipAtPoint(disparosound, transform.position);
 				clone.velocity = enemy.transform.TransformDirection(Vector3.forward * speed);
 				seguir Enemyscript = (seguir) enemypadre.GetComponent(typeof(seguir));

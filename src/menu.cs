@@ -171,15 +171,11 @@ public GameObject Playerjugador;
 		// Clears the x and z parts of the first-person camera's rotation quaternion while it is
 		// unused, keeping only its y and w.
 		Quaternion re = cameraprimera.transform.rotation;
-		int z = new int();
-		float x = z;
-		re.x =x;
+		re.x = 0;
 		cameraprimera.transform.rotation= re;
 		
 		Quaternion ry = cameraprimera.transform.rotation;
-		int d = new int();
-		float a = d;
-		ry.z =a;
+		ry.z = 0;
 		cameraprimera.transform.rotation= ry;
 		
 		cameratercera.GetComponent<Camera>().enabled = true;

@@ -204,8 +204,7 @@ public class seguir : MonoBehaviour {
 					enemy.animation.Play("punch", PlayMode.StopAll);
 					stop = true;
 					
-					 Rigidbody clone;
-			        clone = (Rigidbody)Instantiate(projectile, enemy.transform.position, transform.rotation);
+					Rigidbody clone = (Rigidbody)Instantiate(projectile, enemy.transform.position, transform.rotation);
 			        clone.velocity = enemy.transform.TransformDirection (Vector3.forward * speed);
 			
 					yield return new WaitForSeconds (1);

@@ -53,8 +53,7 @@ public class vidaspantallaEnemy : UnityEngine.MonoBehaviour
 		borde.height = nuevo_alto;
 		gui.pixelInset = borde;
 		// Enemy must be assigned and carry seguir before Start runs, or this lookup fails.
-		seguir seguir1;
-		seguir1 = (seguir)Enemy.GetComponent(typeof(seguir));
+		seguir seguir1 = (seguir)Enemy.GetComponent(typeof(seguir));
 		VidaOrigen = seguir1.vida;
 	}
 	
@@ -67,10 +66,9 @@ public class vidaspantallaEnemy : UnityEngine.MonoBehaviour
 		}
 		seguir seguir1 = (seguir)Enemy.GetComponent(typeof(seguir));
 		float Vida = seguir1.vida;
-		float separa;
 		// Scales health to 0 to 20: 35 of a starting 50 gives 14. A starting value of zero makes
 		// this divide by zero.
-		separa = Vida / VidaOrigen * 20;
+		float separa = Vida / VidaOrigen * 20;
 		// Rounding picks the nearest image, e.g. 13.6 shows 14. Results below 0 or above 20 match
 		// no branch and keep the old texture.
 		float num = UnityEngine.Mathf.Round(separa);
