@@ -63,7 +63,7 @@ public class seguir : MonoBehaviour {
 		{
 			if(vida<=0 && !muriendo)
 			{
-				StartCoroutine(muriendofucntion());
+				StartCoroutine(muriendofunction());
 				// The flag keeps the death coroutine from starting more than once.
 				muriendo = true;
 			}
@@ -72,9 +72,9 @@ public class seguir : MonoBehaviour {
 			{
 				enemy.animation.Play("atras", PlayMode.StopAll);
 				
-			    var atrars = targetplayer.position - myTransform.position;
-        		atrars.y = 0;
-        		myTransform.rotation = Quaternion.Slerp(myTransform.rotation, Quaternion.LookRotation(atrars), rotationSpeed * Time.deltaTime);
+			    var direction = targetplayer.position - myTransform.position;
+        		direction.y = 0;
+        		myTransform.rotation = Quaternion.Slerp(myTransform.rotation, Quaternion.LookRotation(direction), rotationSpeed * Time.deltaTime);
 				// Faces the player but moves along -forward, backing away.
 				myTransform.position = myTransform.position - myTransform.forward * moveSpeed * Time.deltaTime;
 		    }
@@ -228,7 +228,7 @@ public class seguir : MonoBehaviour {
 		atras = false;
 	}
 	
-	IEnumerator muriendofucntion ()
+	IEnumerator muriendofunction ()
 	{      
 		
 		// Stops all movement before the death animation and removal.
