@@ -20,14 +20,6 @@ public class Alarma : MonoBehaviour
 
 	public GameObject aparicion;
 
-	public Alarma()
-	{
-	}
-
-	static Alarma()
-	{
-	}
-
 	public virtual void Awake()
 	{
 		halarma = false;

@@ -40,14 +40,6 @@ public class CODEC : MonoBehaviour
 
 	public GameObject blanivel;
 
-	public CODEC()
-	{
-	}
-
-	static CODEC()
-	{
-	}
-
 	public virtual void Start()
 	{
 		escrito = escritonivel;

@@ -106,14 +106,6 @@ public class CameraRelativeControl : MonoBehaviour
 
 	public float tamanopixel;
 
-	public CameraRelativeControl()
-	{
-	}
-
-	static CameraRelativeControl()
-	{
-	}
-
 	/// <summary>
 	/// Statics outlive a scene reload, so the shared flags, the alarm included, are reset here.
 	/// </summary>

@@ -20,10 +20,6 @@ public class Disparo : MonoBehaviour
 
 	public float tiempodisparo = 1F;
 
-	public Disparo()
-	{
-	}
-
 	public virtual void OnTriggerStay(Collider other)
 	{
 		// Fires only while the player is inside the trigger, the alarm is on and the player is not

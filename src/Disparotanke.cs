@@ -20,10 +20,6 @@ public class Disparotanke : MonoBehaviour
 
 	public float tiempodisparo = 1F;
 
-	public Disparotanke()
-	{
-	}
-
 	public virtual void OnTriggerStay(Collider other)
 	{
 		// Fires only while the player stays in the trigger during an alarm and is not down.
