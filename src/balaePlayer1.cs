@@ -16,7 +16,7 @@ public class balaePlayer1 : MonoBehaviour
 
     public virtual void OnCollisionEnter(Collision collision)
     {
-        if ((collision.gameObject.tag == "pared"))
+        if (collision.gameObject.tag == "pared")
         {
             // The "boom" clip must exist on the misil object's Animation. StopAll cuts off any
             // clip already playing.
@@ -32,7 +32,7 @@ public class balaePlayer1 : MonoBehaviour
         }
         // Same steps as the wall branch. A collider tagged both ways cannot happen, so at most one
         // branch runs.
-        if ((collision.gameObject.tag == "Enemy"))
+        if (collision.gameObject.tag == "Enemy")
         {
             this.misil.animation.Play("boom", PlayMode.StopAll);
             Object.Instantiate(this.instancia, this.transform.position, this.transform.rotation);

@@ -16,7 +16,7 @@ public class balaeenemigo1 : MonoBehaviour
 
     public virtual void OnCollisionEnter(Collision collision)
     {
-        if ((collision.gameObject.tag == "pared"))
+        if (collision.gameObject.tag == "pared")
         {
             // The "boom" clip must exist on the misil object's Animation. StopAll cuts off any
             // clip already playing.
@@ -30,7 +30,7 @@ public class balaeenemigo1 : MonoBehaviour
             AudioSource.PlayClipAtPoint(this.disparosound, this.transform.position);
         }
         // Same steps as the wall branch, triggered by the player.
-        if ((collision.gameObject.tag == "Player"))
+        if (collision.gameObject.tag == "Player")
         {
             this.misil.animation.Play("boom", PlayMode.StopAll);
             Object.Instantiate(this.instancia, this.transform.position, this.transform.rotation);

@@ -12,9 +12,9 @@ public class balaenemigo : MonoBehaviour
 {
     public virtual void OnCollisionEnter(Collision collision)
     {
-        if ((collision.gameObject.tag == "Player"))
+        if (collision.gameObject.tag == "Player")
             Object.Destroy(this.gameObject);
-        if ((collision.gameObject.tag == "pared"))
+        if (collision.gameObject.tag == "pared")
             Object.Destroy(this.gameObject);
     }
 

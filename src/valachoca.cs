@@ -15,7 +15,7 @@ public class valachoca : MonoBehaviour
 
     public virtual void OnCollisionEnter(Collision collision)
     {
-        if ((collision.gameObject.tag == "suelohelipuerto"))
+        if (collision.gameObject.tag == "suelohelipuerto")
         {
             // A new effect is spawned on every qualifying contact, so repeated bounces spawn
             // repeated effects.
