@@ -202,10 +202,10 @@ public class CameraRelativeControl : MonoBehaviour
 				vector = cameraTransform.TransformDirection(new Vector3(moveJoystick.position.x, 0, moveJoystick.position.y));
 				vector.y = 0;
 				vector.Normalize();
-				Vector2 vector2 = new Vector2(Mathf.Abs(moveJoystick.position.x), Mathf.Abs(moveJoystick.position.y));
+				Vector2 stickAxes = new Vector2(Mathf.Abs(moveJoystick.position.x), Mathf.Abs(moveJoystick.position.y));
 				// Direction is camera-relative and flat. Its size is speed times the larger stick
 				// axis, so stick (0.6, -0.8) at speed 10 gives 8.
-				vector *= speed * ((!(vector2.x <= vector2.y)) ? vector2.x : vector2.y);
+				vector *= speed * ((!(stickAxes.x <= stickAxes.y)) ? stickAxes.x : stickAxes.y);
 			}
 
 			if (character.isGrounded) {
@@ -343,14 +343,14 @@ public class CameraRelativeControl : MonoBehaviour
 			}
 
 			FaceMovementDirection();
-			Vector2 vector3 = rotateJoystick.position;
-			vector3.x *= rotationSpeed.x;
-			vector3.y *= rotationSpeed.y;
-			vector3 *= Time.deltaTime;
+			Vector2 cameraTurn = rotateJoystick.position;
+			cameraTurn.x *= rotationSpeed.x;
+			cameraTurn.y *= rotationSpeed.y;
+			cameraTurn *= Time.deltaTime;
 			// Yaw turns around world up and pitch around the pivot's own axis, so pitch follows
 			// the current yaw.
-			cameraPivot.Rotate(0, vector3.x, 0, Space.World);
-			cameraPivot.Rotate(vector3.y, 0, 0);
+			cameraPivot.Rotate(0, cameraTurn.x, 0, Space.World);
+			cameraPivot.Rotate(cameraTurn.y, 0, 0);
 		}
 	}
 
